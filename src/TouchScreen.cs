@@ -37,7 +37,7 @@ public class TouchScreen : MonoBehaviour
 				source.Play ();
 			}
 			else if (param.touch.phase == TouchPhase.Ended)
-				iTween.AudioTo (gameObject, iTween.Hash ("audiosource", audio, "volume", 0, "pitch", 1, "time", .3f, "oncomplete", "AudioOff"));
+				iTween.AudioTo (gameObject, iTween.Hash ("audiosource", source, "volume", 0, "pitch", 1, "time", .3f, "oncomplete", "AudioOff"));
 			break;
 		case TouchTipo.tap:
 			if (param.touch.phase == TouchPhase.Began)
