@@ -27,7 +27,7 @@ public class VibracionAire : MonoBehaviour
 			
 			touched = true;
 
-			// A looping shake only ends through the Stop on TouchPhase.Ended.
+			// A looping shake ends through the Stop on TouchPhase.Ended or OnOut.
 			if (loop)
 				iTween.ShakePosition (gameObject, iTween.Hash ("amount", new Vector3 (1, 1, 0), "time", .5f, "looptype", "loop"));
 			else
@@ -52,5 +52,6 @@ public class VibracionAire : MonoBehaviour
 			lineas.SetActiveRecursively (false);
 		
 		touched = false;
+		iTween.Stop (gameObject, "ShakePosition");
 	}
 }
